@@ -8,7 +8,7 @@ namespace MidiPresetRandomizer
     {
         private static int Main(string[] args)
         {
-            int device = 0, channel = 0, program = 0;
+            int device, channel, program = 0;
             bool randomize = args.Length == 3 && args[2] == "randomize";
             bool write = args.Length == 4 && args[2] == "write" && int.TryParse(args[3], out program) && program >= 0 && program <= 63;
             if (!(randomize || write) || !int.TryParse(args[0], out device) || !int.TryParse(args[1], out channel) || channel < 1 || channel > 16)

@@ -80,7 +80,7 @@ namespace MidiPresetRandomizer.SynthProfiles
                 // keep the top bit clear; without the mask a value of 128 or more would look like
                 // a status byte and end the message early. Note the mask also silently wraps
                 // out-of-range values, so 130 is sent as 2 rather than rejected.
-                SysExMessage sysex = new SysExMessage(new byte[] { 240, 66, (byte)(48 + CurrentMidiState.MidiChannel), 0x03, 0x41, (byte)((byte)parameter.SysexAddress & 0x7F), (byte)((byte)parameter.Value & 0x7F), 247 });
+                SysExMessage sysex = new SysExMessage(new byte[] { 240, 66, (byte)(48 + CurrentMidiState.MidiChannel), 0x03, 0x41, (byte)(parameter.SysexAddress & 0x7F), (byte)(parameter.Value & 0x7F), 247 });
                 CurrentMidiState.OutputDevice.Send(sysex);
             }
 
@@ -91,7 +91,7 @@ namespace MidiPresetRandomizer.SynthProfiles
                 // Any parameters the user wants kept must be sent before this call, since only
                 // what the instrument already holds is written. A program above 127 is wrapped by
                 // the 0x7F mask rather than rejected.
-                SysExMessage sysex = new SysExMessage(new byte[] { 240, 66, (byte)(48 + CurrentMidiState.MidiChannel), 0x03, 0x11, (byte)((byte)CurrentMidiState.MidiProgram & 0x7F), 247 });
+                SysExMessage sysex = new SysExMessage(new byte[] { 240, 66, (byte)(48 + CurrentMidiState.MidiChannel), 0x03, 0x11, (byte)(CurrentMidiState.MidiProgram & 0x7F), 247 });
                 CurrentMidiState.OutputDevice.Send(sysex);
             }
     }
